@@ -1,0 +1,9 @@
+namespace TabletDirector.Models.DatabaseModels
+{
+    public enum HostTriggerDataFormat
+    {
+        JSON,
+        XML,
+        CSV
+    }
+}

@@ -1,0 +1,10 @@
+namespace TabletDirector.Models.DatabaseModels
+{
+    public enum HostTriggerHttpMethod
+    {
+        GET,
+        POST,
+        PUT,
+        DELETE
+    }
+}

@@ -1,0 +1,10 @@
+namespace TabletDirector.Models.Enums
+{
+    public enum PoDetailStatus
+    {
+        Available,
+        Partial,
+        Received,
+        Complete
+    }
+}

@@ -1,0 +1,4 @@
+namespace TabletDirector.Models.Enums
+{
+    public enum PrinterType { General, ZPL }
+}

@@ -1,0 +1,8 @@
+namespace TabletDirector.Models.Enums
+{
+    public enum QueueOperation
+    {
+        CycleCount,
+        Replenishment
+    }
+}

@@ -1,0 +1,8 @@
+namespace TabletDirector.Models.Enums
+{
+    public enum QueueRecordState
+    {
+        NotStarted = 0,
+        InProcess = 1
+    }
+}

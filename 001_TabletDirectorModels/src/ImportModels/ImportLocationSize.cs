@@ -1,0 +1,7 @@
+namespace TabletDirector.Models.ImportModels
+{
+    public enum ImportLocationSize
+    {
+        S1, S2
+    }
+}

@@ -1,0 +1,12 @@
+namespace TabletDirector.Models.ImportModels
+{
+    public enum ImportLocationType
+    {
+        Pick,
+        PrePick,
+        Ship,
+        Receive,
+        Reserve,
+        Hold
+    }
+}

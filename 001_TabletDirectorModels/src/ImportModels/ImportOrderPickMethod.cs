@@ -1,0 +1,9 @@
+namespace TabletDirector.Models.ImportModels
+{
+    public enum ImportOrderPickMethod
+    {
+        Either,
+        SinglePickOnly,
+        BatchPickOnly
+    }
+}

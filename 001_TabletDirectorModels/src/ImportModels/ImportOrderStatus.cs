@@ -1,0 +1,10 @@
+namespace TabletDirector.Models.ImportModels
+{
+    public enum ImportOrderStatus
+    {
+        Available,
+        InProcess,
+        Complete,
+        Hold
+    }
+}

@@ -1,0 +1,7 @@
+namespace TabletDirector.Models.ImportModels
+{
+    public class ImportStringWrapper
+    {
+        public string value { get; set; }
+    }
+}
