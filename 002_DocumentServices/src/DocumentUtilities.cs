@@ -1,7 +1,6 @@
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Pdf;
-using Syncfusion.Pdf.Grid;
 using Syncfusion.DocToPDFConverter;
 using System;
 using System.Collections.Generic;
@@ -10,16 +9,11 @@ using System.IO;
 using Syncfusion.Pdf.Graphics;
 using System.Data;
 using OpenHtmlToPdf;
-using Syncfusion.Windows.Forms.Tools;
 using System.Drawing.Printing;
-using Syncfusion.DocIORenderer;
 using Syncfusion.Pdf.Barcode;
 using Syncfusion.Pdf.Parsing;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Syncfusion.DocIO.LayoutViews;
-using Syncfusion.ExcelToPDFConverter;
-using Syncfusion.XlsIO;
 using System.Management;
 using Syncfusion.Windows.Forms.PdfViewer;
 using Microsoft.Win32;
@@ -101,7 +95,7 @@ namespace DocumentServices
             WordDocument doc = new WordDocument();
             doc.Open(templateFile);
             doc.MailMerge.Execute(fields, values);
-            // Only page index 0 is rendered, as a PNG image, and those bytes are passed on to the
+            // Only page index 0 is rendered, as a PNG image, which goes as a one-page PDF to the
             // non-raw print path.
             Stream img = doc.RenderAsImages(0, ImageFormat.Png);
             doc.Close();
@@ -110,7 +104,7 @@ namespace DocumentServices
 
 
             PdfPrinting printer2 = new PdfPrinting();
-            printer2.Print(ms.ToArray(), printer, false);
+            printer2.Print(this.ConvertImageToPdf(ms.ToArray()), printer, false);
         }
         public WordDocument AddBarcode(WordDocument doc, string barcode)
         {
