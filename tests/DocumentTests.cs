@@ -68,8 +68,10 @@ public class DocumentTests
     [Fact]
     public void AddBarcodePutsCode128InTheFirstPageFooter()
     {
+        string copy = Path.Combine(Path.GetTempPath(), "Barcode.docx");
+        File.Delete(copy);
         var document = this.utilities.AddBarcode(new WordDocument(new MemoryStream(File.ReadAllBytes(Pdfs.Template))), "ABC123");
-        using (var saved = WordprocessingDocument.Open(@"C:\Barcode.docx", false))
+        using (var saved = WordprocessingDocument.Open(copy, false))
         {
             Assert.Single(saved.MainDocumentPart.FooterParts.Single().ImageParts);
         }
@@ -109,7 +111,7 @@ public class DocumentTests
         var label = this.utilities.ConvertImageToPdf(image, PaperSizes.Standard4X6);
         Assert.Equal(new[] { "288x432" }, Pdfs.Pages(label));
         Assert.Equal(1, Pdfs.Images(label, 1));
-        Assert.Equal(new[] { "72x144" }, Pdfs.Pages(this.utilities.ConvertImageToPdf(image, PaperSizes.Standard2x1)));
+        Assert.Equal(new[] { "144x72" }, Pdfs.Pages(this.utilities.ConvertImageToPdf(image, PaperSizes.Standard2x1)));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -54,6 +55,16 @@ public class PrintingTests
         Marshal.Copy(zpl, 0, bytes, zpl.Length);
         Assert.Equal(zpl, Received(() => Assert.True(RawPrinterHelper.SendBytesToPrinter(Printer, bytes, zpl.Length))));
         Assert.False(RawPrinterHelper.SendBytesToPrinter("NoSuchQueue", bytes, zpl.Length));
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+        try
+        {
+            Assert.Equal(zpl, Received(() => Assert.True(RawPrinterHelper.SendBytesToPrinter(Printer, bytes, zpl.Length))));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
         Marshal.FreeCoTaskMem(bytes);
 
         string file = Path.GetTempFileName();

@@ -40,8 +40,10 @@ namespace DocumentServices
         {
             WordDocument doc = new WordDocument();
             doc.Open(templateFile);
-            // Returns the merge field names found in the template. The document is left open.
-            return doc.MailMerge.GetMergeFieldNames();
+            // Returns the merge field names found in the template, and closes the document.
+            string[] names = doc.MailMerge.GetMergeFieldNames();
+            doc.Close();
+            return names;
         }
         public WordDocument MergeWordDocument(string templateFile, string[] fields, string[] values)
         {
@@ -115,7 +117,7 @@ namespace DocumentServices
             p.AppendPicture(img);
             // Goes into the first-page footer of the last section only.
             doc.LastSection.HeadersFooters.FirstPageFooter.Paragraphs.Add(p);
-            doc.Save(@"C:\Barcode.docx", FormatType.Docx);
+            doc.Save(Path.Combine(Path.GetTempPath(), "Barcode.docx"), FormatType.Docx);
             return doc;
         }
         public PdfDocument ConvertWordDocToPdf(WordDocument doc)
@@ -284,23 +286,20 @@ namespace DocumentServices
                     doc.PageSettings.Height = (float)(3 * 72);
                     doc.PageSettings.Width = (float)(5 * 72);
                     break;
-                // 1x_5 gives 36 points wide by 72 high, so the page is taller than it is wide.
                 case PaperSizes.Standard1x_5:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)1 * 72;
-                    doc.PageSettings.Width = (float)0.5 * 72;
+                    doc.PageSettings.Height = (float)0.5 * 72;
+                    doc.PageSettings.Width = (float)1 * 72;
                     break;
-                // 2x1 and 3x1 also set the larger number as the height, for example 72 wide by 144
-                // high.
                 case PaperSizes.Standard2x1:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(2 * 72);
-                    doc.PageSettings.Width = (float)(1 * 72);
+                    doc.PageSettings.Height = (float)(1 * 72);
+                    doc.PageSettings.Width = (float)(2 * 72);
                     break;
                 case PaperSizes.Standard3x1:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(3 * 72);
-                    doc.PageSettings.Width = (float)(1 * 72);
+                    doc.PageSettings.Height = (float)(1 * 72);
+                    doc.PageSettings.Width = (float)(3 * 72);
                     break;
                 case PaperSizes.Standard4x1_5:
                     doc.PageSettings.Margins.All = 0;

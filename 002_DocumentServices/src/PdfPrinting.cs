@@ -23,7 +23,7 @@ namespace DocumentServices
     {
         /// <summary>
         /// Copies the managed bytes into unmanaged memory for the spooler and frees that memory
-        /// after the send. The success result is not passed back to the caller.
+        /// after the send. A send that fails throws an IOException.
         /// </summary>
         private void RawPrint(byte[] file, string printer, bool raw)
         {
@@ -36,10 +36,17 @@ namespace DocumentServices
             bool success = RawPrinterHelper.SendBytesToPrinter(printer, pBytes, file.Length, raw);
             // Free the unmanaged memory that you allocated earlier.
             System.Runtime.InteropServices.Marshal.FreeCoTaskMem(pBytes);     
+            if (!success)
+            {
+                throw new IOException("The job could not be sent to printer " + printer);
+            }
         }
         private void RawPrint(string file, string printer)
         {
-            RawPrinterHelper.SendFileToPrinter(printer, file);
+            if (!RawPrinterHelper.SendFileToPrinter(printer, file))
+            {
+                throw new IOException("The job could not be sent to printer " + printer);
+            }
         }
 
         /// <summary>
@@ -148,7 +155,7 @@ namespace DocumentServices
 
             // Builds a decimal from the major and minor OS version numbers, so 6.2 becomes 6.2m,
             // for the comparison below.
-            decimal curOSVersion = decimal.Parse(string.Format("{0}.{1}", System.Environment.OSVersion.Version.Major, System.Environment.OSVersion.Version.Minor));
+            decimal curOSVersion = decimal.Parse(string.Format("{0}.{1}", System.Environment.OSVersion.Version.Major, System.Environment.OSVersion.Version.Minor), System.Globalization.CultureInfo.InvariantCulture);
 
             if(raw)
             {
@@ -244,10 +251,9 @@ namespace DocumentServices
 
             pBytes = Marshal.StringToCoTaskMemAnsi(szString);
             // Send the converted ANSI string to the printer.
-            SendBytesToPrinter(szPrinterName, pBytes, dwCount);
+            bool bSuccess = SendBytesToPrinter(szPrinterName, pBytes, dwCount);
             Marshal.FreeCoTaskMem(pBytes);
-            // Always reports true, whatever SendBytesToPrinter returned.
-            return true;
+            return bSuccess;
         }
         [DllImport("winspool.Drv", EntryPoint = "OpenPrinterA", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool OpenPrinter([MarshalAs(UnmanagedType.LPStr)] string szPrinter, out IntPtr hPrinter, IntPtr pd);
