@@ -278,33 +278,33 @@ namespace DocumentServices
             {
                 case PaperSizes.Standard4X6:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(6 * 72);
-                    doc.PageSettings.Width = (float)(4 * 72);
+                    doc.PageSettings.Height = 6 * 72;
+                    doc.PageSettings.Width = 4 * 72;
                     break;
                 case PaperSizes.Standard5X3:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(3 * 72);
-                    doc.PageSettings.Width = (float)(5 * 72);
+                    doc.PageSettings.Height = 3 * 72;
+                    doc.PageSettings.Width = 5 * 72;
                     break;
                 case PaperSizes.Standard1x_5:
                     doc.PageSettings.Margins.All = 0;
                     doc.PageSettings.Height = (float)0.5 * 72;
-                    doc.PageSettings.Width = (float)1 * 72;
+                    doc.PageSettings.Width = 1 * 72;
                     break;
                 case PaperSizes.Standard2x1:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(1 * 72);
-                    doc.PageSettings.Width = (float)(2 * 72);
+                    doc.PageSettings.Height = 1 * 72;
+                    doc.PageSettings.Width = 2 * 72;
                     break;
                 case PaperSizes.Standard3x1:
                     doc.PageSettings.Margins.All = 0;
-                    doc.PageSettings.Height = (float)(1 * 72);
-                    doc.PageSettings.Width = (float)(3 * 72);
+                    doc.PageSettings.Height = 1 * 72;
+                    doc.PageSettings.Width = 3 * 72;
                     break;
                 case PaperSizes.Standard4x1_5:
                     doc.PageSettings.Margins.All = 0;
                     doc.PageSettings.Height = (float)(1.5 * 72);
-                    doc.PageSettings.Width = (float)(4 * 72);
+                    doc.PageSettings.Width = 4 * 72;
                     break;
             };
             PdfPage page = doc.Pages.Add();
