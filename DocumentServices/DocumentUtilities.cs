@@ -56,11 +56,11 @@ namespace DocumentServices
         {
             WordDocument doc = new WordDocument();
             doc.Open(templateFile);
-            foreach (var x in tables)
+            foreach (var table in tables)
             {
                 // Runs one group merge for each table, in list order, all against the same
                 // document.
-                doc.MailMerge.ExecuteGroup(x);
+                doc.MailMerge.ExecuteGroup(table);
             }
             return doc;
         }
@@ -105,8 +105,8 @@ namespace DocumentServices
             img.CopyTo(ms);
 
 
-            PdfPrinting printer2 = new PdfPrinting();
-            printer2.Print(this.ConvertImageToPdf(ms.ToArray()), printer, false);
+            PdfPrinting pdfPrinting = new PdfPrinting();
+            pdfPrinting.Print(this.ConvertImageToPdf(ms.ToArray()), printer, false);
         }
         public WordDocument AddBarcode(WordDocument doc, string barcode)
         {
@@ -209,9 +209,9 @@ namespace DocumentServices
         }
         public byte[] ConvertWordDocumentToPdf(byte[] doc)
         {
-            MemoryStream inptStrm = new MemoryStream(doc);
+            MemoryStream inputStream = new MemoryStream(doc);
             DocToPDFConverter converter = new DocToPDFConverter();
-            WordDocument word = new WordDocument(inptStrm);
+            WordDocument word = new WordDocument(inputStream);
             PdfDocument pdfDocument = converter.ConvertToPDF(word);
             word.Close();
             MemoryStream ms = new MemoryStream();
@@ -237,8 +237,8 @@ namespace DocumentServices
         {
             var converted = this.ConvertWordDocToPdf(doc);
             
-            PdfPrinting printer2 = new PdfPrinting();
-            printer2.Print(converted, printer);
+            PdfPrinting pdfPrinting = new PdfPrinting();
+            pdfPrinting.Print(converted, printer);
         }
 
         public void PrintWordDoc(byte[] doc, string printer)
@@ -254,10 +254,10 @@ namespace DocumentServices
             PdfDocument doc = new PdfDocument();
             PdfPage page = doc.Pages.Add();
             PdfGraphics g = page.Graphics;
-            PdfBitmap bimg = new PdfBitmap(new MemoryStream(image));
+            PdfBitmap bitmap = new PdfBitmap(new MemoryStream(image));
             // The image is drawn at the top-left corner at its own size, with no scaling to fit
             // the page.
-            g.DrawImage(bimg, 0, 0);
+            g.DrawImage(bitmap, 0, 0);
             MemoryStream ms = new MemoryStream();
             doc.Save(ms);
             // The bytes are already copied into the stream, so closing the document here does not
@@ -309,8 +309,8 @@ namespace DocumentServices
             };
             PdfPage page = doc.Pages.Add();
             PdfGraphics g = page.Graphics;
-            PdfBitmap bimg = new PdfBitmap(new MemoryStream(image));
-            g.DrawImage(bimg, 0, 0);
+            PdfBitmap bitmap = new PdfBitmap(new MemoryStream(image));
+            g.DrawImage(bitmap, 0, 0);
             MemoryStream ms = new MemoryStream();
             doc.Save(ms);
             doc.Close(true);
