@@ -223,9 +223,8 @@ namespace DocumentServices
         public PdfDocument MergePdfs(List<PdfDocument> docs)
         {
             PdfDocument newDoc = new PdfDocument();
-            var docsArray = docs.ToArray();
             // Source documents are appended in list order.
-            PdfDocumentBase.Merge(newDoc, docsArray);
+            PdfDocumentBase.Merge(newDoc, docs.ToArray());
             return newDoc;
         }
 

@@ -30,8 +30,7 @@ namespace TabletDirector.Models.ImportModels
         /// </summary>
         public static ImportResponse Success(string format, params object[] args)
         {
-            string message = string.Format(format, args);
-            return new ImportResponse { ErrorCode = 0, Message = message };
+            return new ImportResponse { ErrorCode = 0, Message = string.Format(format, args) };
         }
 
         public static ImportResponse Error(string errorMessage)
@@ -45,14 +44,12 @@ namespace TabletDirector.Models.ImportModels
         /// </summary>
         public static ImportResponse Error(string format, object arg0)
         {
-            string message = string.Format(format, arg0);
-            return new ImportResponse { ErrorCode = 1, Message = message };
+            return new ImportResponse { ErrorCode = 1, Message = string.Format(format, arg0) };
         }
 
         public static ImportResponse Error(string format, params object[] args)
         {
-            string message = string.Format(format, args);
-            return new ImportResponse { ErrorCode = 1, Message = message };
+            return new ImportResponse { ErrorCode = 1, Message = string.Format(format, args) };
         }
 
         public static ImportResponse Duplicate(string errorMessage)
@@ -62,14 +59,12 @@ namespace TabletDirector.Models.ImportModels
 
         public static ImportResponse Duplicate(string format, object arg0)
         {
-            string message = string.Format(format, arg0);
-            return new ImportResponse { ErrorCode = 2, Message = message };
+            return new ImportResponse { ErrorCode = 2, Message = string.Format(format, arg0) };
         }
 
         public static ImportResponse Duplicate(string format, params object[] args)
         {
-            string message = string.Format(format, args);
-            return new ImportResponse { ErrorCode = 2, Message = message };
+            return new ImportResponse { ErrorCode = 2, Message = string.Format(format, args) };
         }
 
         public int ErrorCode { get; set; }
