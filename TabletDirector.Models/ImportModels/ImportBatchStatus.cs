@@ -4,7 +4,7 @@ namespace TabletDirector.Models.ImportModels
     {
         Available,
         /// <summary>
-        /// Hold is pinned to 3, so its stored value matches Hold in QueueStatus-style numbering
+        /// Hold is pinned to 3, so its stored value matches Hold in ImportOrderStatus
         /// rather than the next value in order.
         /// </summary>
         Hold = 3
